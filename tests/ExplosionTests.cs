@@ -1,0 +1,54 @@
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Job 10: a car with exploy hit by a fast body explodes; a soft hit only damages it.
+public class ExplosionTests
+{
+	public ExplosionTests()
+	{
+		Engine.Reset();
+		GameControler.MISSION_CAR = "";
+		exploy.MISSION_CAR_DESTROY_COUNT = 0;
+	}
+
+	static GameObject Body(float x, float y, Vector2 velocity)
+	{
+		var body = new GameObject("weapon");
+		body.transform.position = new Vector3(x, y, 0f);
+		body.AddComponent<Rigidbody2D>().velocity = velocity;
+		body.AddComponent<PolygonCollider2D>();
+		return body;
+	}
+
+	[Fact]
+	public void AHardHitExplodesTheCarAndASoftHitDamagesIt()
+	{
+		GameObject car = Game.Car("car1"), other = Game.Car("car2");
+		other.transform.position = new Vector3(10f, 0f, 0f);
+		Body(0f, -2f, new Vector2(0f, 25f));
+		Body(10f, -1.2f, new Vector2(0f, 3f));
+		Game.Wait(.1f);
+
+		Assert.Equal(-7f, GameObject.Find("SmallCarExplosion(Clone)").transform.position.z);
+		Assert.Equal(1, exploy.MISSION_CAR_DESTROY_COUNT);
+		Assert.Equal("car1 destroyed", car.GetComponent<SpriteRenderer>().sprite.name);
+		Assert.Equal("car2 damaged", other.GetComponent<SpriteRenderer>().sprite.name);
+		Assert.NotNull(car.GetComponent<exploy>());
+		Game.Wait(.2f);
+		Assert.Null(car.GetComponent<exploy>());
+		Assert.NotNull(other.GetComponent<exploy>());
+	}
+
+	[Fact]
+	public void TheBlastAnimationStartsOnItsFirstFrame()
+	{
+		var blast = new GameObject("SmallCarExplosion");
+		Animator animator = blast.AddComponent<Animator>();
+		blast.AddComponent<BlastAnimationController>();
+		Engine.Frame(Game.FrameTime);
+		Assert.Equal(true, animator.parameters["IsBlast"]);
+	}
+}
