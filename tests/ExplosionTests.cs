@@ -1,19 +1,11 @@
 using UnityEngine;
 using Xunit;
-using Object = UnityEngine.Object;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Job 10: a car with exploy hit by a fast body explodes; a soft hit only damages it.
-public class ExplosionTests
+public class ExplosionTests : Fresh
 {
-	public ExplosionTests()
-	{
-		Engine.Reset();
-		GameControler.MISSION_CAR = "";
-		exploy.MISSION_CAR_DESTROY_COUNT = 0;
-	}
-
 	static GameObject Body(float x, float y, Vector2 velocity)
 	{
 		var body = new GameObject("weapon");
