@@ -19,6 +19,7 @@ public class ExplosionTests : Fresh
 	public void AHardHitExplodesTheCarAndASoftHitDamagesIt()
 	{
 		GameObject car = Game.Car("car1"), other = Game.Car("car2");
+		other.transform.parent = new GameObject("wheel").transform;
 		other.transform.position = new Vector3(10f, 0f, 0f);
 		Body(0f, -2f, new Vector2(0f, 25f));
 		Body(10f, -1.2f, new Vector2(0f, 3f));
@@ -28,6 +29,8 @@ public class ExplosionTests : Fresh
 		Assert.Equal(1, exploy.MISSION_CAR_DESTROY_COUNT);
 		Assert.Equal("car1 destroyed", car.GetComponent<SpriteRenderer>().sprite.name);
 		Assert.Equal("car2 damaged", other.GetComponent<SpriteRenderer>().sprite.name);
+		Assert.Null(other.transform.parent);
+		Assert.Equal(5f, other.rigidbody2D.velocity.y, 3);
 		Assert.NotNull(car.GetComponent<exploy>());
 		Game.Wait(.2f);
 		Assert.Null(car.GetComponent<exploy>());
@@ -42,5 +45,36 @@ public class ExplosionTests : Fresh
 		blast.AddComponent<BlastAnimationController>();
 		Engine.Frame(Game.FrameTime);
 		Assert.Equal(true, animator.parameters["IsBlast"]);
+	}
+
+	[Fact]
+	public void ANamedMissionCarCountsOnlyCarsThatCarryItsName()
+	{
+		GameControler.MISSION_CAR = "car2";
+		Game.Car("car1");
+		Game.Car("car2").transform.position = new Vector3(10f, 0f, 0f);
+		Body(0f, -2f, new Vector2(0f, 25f));
+		Game.Wait(.1f);
+		Assert.Equal(0, exploy.MISSION_CAR_DESTROY_COUNT);
+		Body(10f, -2f, new Vector2(0f, 25f));
+		Game.Wait(.1f);
+		Assert.Equal(1, exploy.MISSION_CAR_DESTROY_COUNT);
+	}
+
+	[Fact]
+	public void TheBlastPushesCarsInItsGrowingRadiusOnlyAfterAHardHit()
+	{
+		GameObject car = Game.Car("car1"), near = Game.Car("car2");
+		car.GetComponent<exploy>().explosion_rate = .3f;
+		near.transform.position = new Vector3(1.2f, 0f, 0f);
+		Frames(2);
+		Assert.Equal(.3f, car.GetComponent<CircleCollider2D>().radius, 3);
+		Game.Wait(.5f);
+		Assert.Equal(1.2f, car.GetComponent<CircleCollider2D>().radius, 3);
+		Assert.Equal((0f, 0f), (near.rigidbody2D.velocity.x, near.rigidbody2D.drag));
+		Body(0f, -2f, new Vector2(0f, 25f));
+		Game.Wait(.1f);
+		Assert.True(near.rigidbody2D.velocity.x > 0f);
+		Assert.Equal(1.5f, near.rigidbody2D.drag);
 	}
 }
