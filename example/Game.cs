@@ -137,7 +137,12 @@ public static class Game
 	// A finger down on the centre of the named button, lifted on the next frame.
 	public static void Tap(string name)
 	{
-		GUITexture button = GameObject.Find(name).GetComponent<GUITexture>();
+		GUITexture button = GameObject.Find(name)?.GetComponent<GUITexture>();
+		if (button == null)
+		{
+			Console.WriteLine("no button " + name);
+			return;
+		}
 		Rect inset = button.pixelInset;
 		float x = button.transform.position.x * UnityEngine.Screen.width + inset.x + inset.width / 2f;
 		float y = button.transform.position.y * UnityEngine.Screen.height + inset.y + inset.height / 2f;

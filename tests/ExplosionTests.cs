@@ -21,9 +21,12 @@ public class ExplosionTests : Fresh
 		GameObject car = Game.Car("car1"), other = Game.Car("car2");
 		other.transform.parent = new GameObject("wheel").transform;
 		other.transform.position = new Vector3(10f, 0f, 0f);
-		Body(0f, -2f, new Vector2(0f, 25f));
+		GameObject weapon = Body(0f, -2f, new Vector2(0f, 25f));
 		Body(10f, -1.2f, new Vector2(0f, 3f));
 		Game.Wait(.1f);
+
+		Assert.True(weapon.rigidbody2D.velocity.y < 25f);
+		Assert.Equal((4f, 4f), (car.rigidbody2D.drag, weapon.rigidbody2D.drag));
 
 		Assert.Equal(-7f, GameObject.Find("SmallCarExplosion(Clone)").transform.position.z);
 		Assert.Equal(1, exploy.MISSION_CAR_DESTROY_COUNT);

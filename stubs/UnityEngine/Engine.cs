@@ -10,7 +10,7 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		public const float FixedStep = 0.02f;
+		const float FixedStep = 0.02f;
 		internal const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<(Object obj, float at)> destroys = new List<(Object, float)>();
@@ -33,6 +33,7 @@ namespace UnityEngine
 			Time.timeScale = 1f;
 			Input.touches = new Touch[0];
 			Input.keys = new KeyCode[0];
+			Input.mousePosition = new Vector3(0f, 0f, 0f);
 			Screen.width = 1280;
 			Screen.height = 720;
 			Application.platform = RuntimePlatform.Android;

@@ -107,7 +107,6 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
-		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
 		public override string name { get => gameObject.name; set => gameObject.name = value; }
 		public Rigidbody2D rigidbody2D => GetComponent<Rigidbody2D>();
 		public GUITexture guiTexture => GetComponent<GUITexture>();

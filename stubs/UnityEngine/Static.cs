@@ -75,7 +75,8 @@ namespace UnityEngine
 		public static void Register(string path, Object asset)
 		{
 			assets[path] = asset;
-			if (asset is GameObject prefab) Engine.objects.RemoveAll(o => prefab.Tree().Contains(o));
+			if (asset is GameObject prefab)
+				foreach (GameObject o in prefab.Tree()) Engine.objects.Remove(o);
 		}
 
 		public static Object Load(string path) => assets.TryGetValue(path, out Object a) ? a : new GameObject(path, false);
