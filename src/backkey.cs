@@ -15,8 +15,8 @@ public class backkey : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// GetKey is true every frame the key is held, so each such frame starts another coroutine.
-		if (Input.GetKey("escape")) {
+		// GetKeyDown is true only on the frame the key goes down, so a held key starts one coroutine.
+		if (Input.GetKeyDown("escape")) {
 				StartCoroutine("backKey");
 		}
 		// Turns the sound back on once no "story2" object is left.

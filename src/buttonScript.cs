@@ -253,7 +253,6 @@ public class buttonScript : MonoBehaviour
 				// pause screen would never end.
 				Time.timeScale = 1.0f;
 				yield return new WaitForSeconds(.3f);
-				Instantiate(Resources.Load("LevelSelection"));
 				Remove();
 				Instantiate(Resources.Load("LevelSelection"));
 			}

@@ -86,7 +86,9 @@ public class exploy : MonoBehaviour
 			SR.sprite = Damage;
 			if(transform.parent!=null && (gameObject.name).Contains("car")){
 				transform.parent = null;
-				rigidbody2D.velocity = new Vector2(5* Mathf.Cos ( 0.0174532925f * ( transform.eulerAngles.z + 90 )),5 * Mathf.Sin ( 0.0174532925f * ( transform.eulerAngles.z + 90 )));
+				if (rigidbody2D != null) {
+					rigidbody2D.velocity = new Vector2(5* Mathf.Cos ( 0.0174532925f * ( transform.eulerAngles.z + 90 )),5 * Mathf.Sin ( 0.0174532925f * ( transform.eulerAngles.z + 90 )));
+				}
 			}
 		}
 	}
@@ -98,7 +100,7 @@ public class exploy : MonoBehaviour
 				Vector2 p2 = gameObject.transform.position; // FIND POSITION OF SECOND OBJECT    
 				Vector2 dif = p1 - p2;               // FIND DIFFERENCE BETWEEN FIRST AND SECOND OBJECTS
 			float force = 10/dif.magnitude;               // CONVERT DISTANCE AS A SCALAR AND RETURN A MAGNITUDE
-			if((col.gameObject.name).Contains("car")){
+			if((col.gameObject.name).Contains("car") && col.gameObject.rigidbody2D != null){
 				if (rigidbody2D == null) {
 					col.gameObject.rigidbody2D.AddForce (dif *50* force);               // ADD FORCE TO THE RIGIDBODY BASED ON THE DIF AND FORCE
 				}

@@ -1,3 +1,5 @@
+using Console = System.Console;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -38,6 +40,28 @@ public class ExplosionTests : Fresh
 		Game.Wait(.2f);
 		Assert.Null(car.GetComponent<exploy>());
 		Assert.NotNull(other.GetComponent<exploy>());
+	}
+
+	[Fact]
+	public void ACarWithoutItsOwnBodyTakesASoftHitAndTheBlast()
+	{
+		TextWriter stderr = Console.Error, errors = new StringWriter();
+		Console.SetError(errors);
+		GameObject car = Game.Car("car1"), carried = Game.Car("car2");
+		carried.transform.parent = new GameObject("wheel").transform;
+		carried.transform.position = new Vector3(1.2f, 0f, 0f);
+		Object.Destroy(carried.rigidbody2D);
+		Object.Destroy(carried.GetComponent<MoveCityBus>());
+		Frames(1);
+		Body(1.2f, -1.2f, new Vector2(0f, 3f));
+		Game.Wait(.1f);
+		Body(0f, -2f, new Vector2(0f, 25f));
+		Game.Wait(.1f);
+		Console.SetError(stderr);
+		Assert.Equal("", errors.ToString());
+		Assert.Equal("car2 damaged", carried.GetComponent<SpriteRenderer>().sprite.name);
+		Assert.Null(carried.transform.parent);
+		Assert.Equal(4f, car.rigidbody2D.drag);
 	}
 
 	[Fact]

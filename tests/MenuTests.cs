@@ -116,12 +116,17 @@ public class MenuTests : Fresh
 		back.AddComponent<backkey>();
 		Game.Tap("skip");
 		Game.Tap("play");
-		Input.keys = new[] { KeyCode.Escape };
-		Frames(1);
+		for (int i = 0; i < 2; i++)
+		{
+			Input.keys = new[] { KeyCode.Escape };
+			Engine.Frame(.2f);
+		}
 		Assert.True(back.GetComponent<AudioSource>().isPlaying);
-		Game.Wait(.35f);
+		Engine.Frame(.2f);
 		Assert.False(GameObject.Find("LevelSelection(Clone)"));
-		Assert.True(GameObject.Find("MainMenu(Clone)"));
+		GameObject menu = GameObject.Find("MainMenu(Clone)");
+		Engine.Frame(.2f);
+		Assert.True(menu);
 	}
 
 	[Fact]

@@ -32,7 +32,7 @@ namespace UnityEngine
 			Time.time = Time.deltaTime = fixedTime = 0f;
 			Time.timeScale = 1f;
 			Input.touches = new Touch[0];
-			Input.keys = new KeyCode[0];
+			Input.keys = Input.held = new KeyCode[0];
 			Input.mousePosition = new Vector3(0f, 0f, 0f);
 			Screen.width = 1280;
 			Screen.height = 720;
@@ -68,6 +68,7 @@ namespace UnityEngine
 			}
 			routines.RemoveAll(r => r.owner.destroyed);
 			Input.touches = new Touch[0];
+			Input.held = Input.keys;
 			Input.keys = new KeyCode[0];
 		}
 

@@ -21,18 +21,20 @@ namespace UnityEngine
 		public Vector2 position;
 	}
 
-	// Touches and keys hold for the next frame only.
+	// Touches and keys hold for the next frame only; a key set again on the next frame is held down,
+	// so GetKeyDown sees only the first frame.
 	public static class Input
 	{
 		public static Touch[] touches = new Touch[0];
 		public static KeyCode[] keys = new KeyCode[0];
+		internal static KeyCode[] held = new KeyCode[0];
 		public static Vector3 mousePosition;
 
 		public static int touchCount => touches.Length;
 
-		public static bool GetKeyDown(KeyCode key) => keys.Contains(key);
+		public static bool GetKeyDown(KeyCode key) => keys.Contains(key) && !held.Contains(key);
 
-		public static bool GetKey(string name) => keys.Any(k => k.ToString().ToLowerInvariant() == name);
+		public static bool GetKeyDown(string name) => GetKeyDown(Enum.Parse<KeyCode>(name, true));
 	}
 
 	public static class Screen
