@@ -8,23 +8,14 @@ using Xunit;
 // Job 10: a car with exploy hit by a fast body explodes; a soft hit only damages it.
 public class ExplosionTests : Fresh
 {
-	static GameObject Body(float x, float y, Vector2 velocity)
-	{
-		var body = new GameObject("weapon");
-		body.transform.position = new Vector3(x, y, 0f);
-		body.AddComponent<Rigidbody2D>().velocity = velocity;
-		body.AddComponent<PolygonCollider2D>();
-		return body;
-	}
-
 	[Fact]
 	public void AHardHitExplodesTheCarAndASoftHitDamagesIt()
 	{
 		GameObject car = Game.Car("car1"), other = Game.Car("car2");
 		other.transform.parent = new GameObject("wheel").transform;
 		other.transform.position = new Vector3(10f, 0f, 0f);
-		GameObject weapon = Body(0f, -2f, new Vector2(0f, 25f));
-		Body(10f, -1.2f, new Vector2(0f, 3f));
+		GameObject weapon = Body("weapon", 0f, -2f, new Vector2(0f, 25f));
+		Body("weapon", 10f, -1.2f, new Vector2(0f, 3f));
 		Game.Wait(.1f);
 
 		Assert.True(weapon.rigidbody2D.velocity.y < 25f);
@@ -53,9 +44,9 @@ public class ExplosionTests : Fresh
 		Object.Destroy(carried.rigidbody2D);
 		Object.Destroy(carried.GetComponent<MoveCityBus>());
 		Frames(1);
-		Body(1.2f, -1.2f, new Vector2(0f, 3f));
+		Body("weapon", 1.2f, -1.2f, new Vector2(0f, 3f));
 		Game.Wait(.1f);
-		Body(0f, -2f, new Vector2(0f, 25f));
+		Body("weapon", 0f, -2f, new Vector2(0f, 25f));
 		Game.Wait(.1f);
 		Console.SetError(stderr);
 		Assert.Equal("", errors.ToString());
@@ -80,10 +71,10 @@ public class ExplosionTests : Fresh
 		GameControler.MISSION_CAR = "car2";
 		Game.Car("car1");
 		Game.Car("car2").transform.position = new Vector3(10f, 0f, 0f);
-		Body(0f, -2f, new Vector2(0f, 25f));
+		Body("weapon", 0f, -2f, new Vector2(0f, 25f));
 		Game.Wait(.1f);
 		Assert.Equal(0, exploy.MISSION_CAR_DESTROY_COUNT);
-		Body(10f, -2f, new Vector2(0f, 25f));
+		Body("weapon", 10f, -2f, new Vector2(0f, 25f));
 		Game.Wait(.1f);
 		Assert.Equal(1, exploy.MISSION_CAR_DESTROY_COUNT);
 	}
@@ -99,7 +90,7 @@ public class ExplosionTests : Fresh
 		Game.Wait(.5f);
 		Assert.Equal(1.2f, car.GetComponent<CircleCollider2D>().radius, 3);
 		Assert.Equal((0f, 0f), (near.rigidbody2D.velocity.x, near.rigidbody2D.drag));
-		Body(0f, -2f, new Vector2(0f, 25f));
+		Body("weapon", 0f, -2f, new Vector2(0f, 25f));
 		Game.Wait(.1f);
 		Assert.True(near.rigidbody2D.velocity.x > 0f);
 		Assert.Equal(1.5f, near.rigidbody2D.drag);

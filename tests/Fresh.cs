@@ -18,5 +18,15 @@ public abstract class Fresh
 		for (int i = 0; i < count; i++) Engine.Frame(Game.FrameTime);
 	}
 
+	// A body with a solid collider, tagged with its name.
+	protected static GameObject Body(string name, float x, float y, Vector2 velocity = default)
+	{
+		var body = new GameObject(name) { tag = name };
+		body.transform.position = new Vector3(x, y, 0f);
+		body.AddComponent<Rigidbody2D>().velocity = velocity;
+		body.AddComponent<PolygonCollider2D>();
+		return body;
+	}
+
 	protected static GameObject Open(string path) => (GameObject)Object.Instantiate(Resources.Load(path));
 }

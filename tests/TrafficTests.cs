@@ -4,15 +4,6 @@ using Xunit;
 // Job 11: the traffic movers.
 public class TrafficTests : Fresh
 {
-	static GameObject Body(string name, float x, float y)
-	{
-		var car = new GameObject(name) { tag = name };
-		car.transform.position = new Vector3(x, y, 0f);
-		car.AddComponent<Rigidbody2D>();
-		car.AddComponent<PolygonCollider2D>();
-		return car;
-	}
-
 	static GameObject Mover<T>(string name, float x, float y) where T : Component, new()
 	{
 		GameObject car = Body(name, x, y);
