@@ -87,7 +87,7 @@ public class exploy : MonoBehaviour
 			if(transform.parent!=null && (gameObject.name).Contains("car")){
 				transform.parent = null;
 				if (rigidbody2D != null) {
-					rigidbody2D.velocity = new Vector2(5* Mathf.Cos ( 0.0174532925f * ( transform.eulerAngles.z + 90 )),5 * Mathf.Sin ( 0.0174532925f * ( transform.eulerAngles.z + 90 )));
+					rigidbody2D.velocity = new Vector2(5* Mathf.Cos ( Mathf.Deg2Rad * ( transform.eulerAngles.z + 90 )),5 * Mathf.Sin ( Mathf.Deg2Rad * ( transform.eulerAngles.z + 90 )));
 				}
 			}
 		}

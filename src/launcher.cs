@@ -174,8 +174,7 @@ public class launcher : MonoBehaviour {
 				moveTowards = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 			movement = moveTowards - objectPos;
 			}
-			// 57.29578 converts radians to degrees.
-			targetAngle = Mathf.Atan2 (movement.y, movement.x) * 57.29578f;
+			targetAngle = Mathf.Atan2 (movement.y, movement.x) * Mathf.Rad2Deg;
 			// Sprite faces up, so 90 is subtracted to turn its nose toward the aim point.
 			transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.Euler (0, 0, targetAngle - 90), turnSpeed * Time.deltaTime);
 		}

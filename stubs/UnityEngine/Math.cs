@@ -46,6 +46,7 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public const float Deg2Rad = (float)(System.Math.PI / 180.0);
+		public const float Rad2Deg = (float)(180.0 / System.Math.PI);
 
 		public static float Sqrt(float f) => (float)System.Math.Sqrt(f);
 		public static float Cos(float f) => (float)System.Math.Cos(f);
