@@ -149,11 +149,11 @@ public class GameControler : MonoBehaviour {
 					NoCarAdd1++;
 					// A lane made only of car36 stops after three cars instead of seven.
 					if (NoCarAdd1 == 3 && Start1 == 36 && End1 == 36) {
-						NoCarAdd1 = 7;
+						NoCarAdd1 = addSevenCar;
 					}
 				}
 				// Counts only reach 7 here, so each lane is marked done exactly once.
-				if (NoCarAdd1 == 7) {
+				if (NoCarAdd1 == addSevenCar) {
 					timeUp [0] = true;
 				}
 			}
@@ -168,10 +168,10 @@ public class GameControler : MonoBehaviour {
 				if (exploy.exploded) {
 					NoCarAdd2++;
 					if (NoCarAdd2 == 3 && Start2 == 36 && End2 == 36) {
-						NoCarAdd2 = 7;
+						NoCarAdd2 = addSevenCar;
 					}
 				}
-				if (NoCarAdd2 == 7) {
+				if (NoCarAdd2 == addSevenCar) {
 					timeUp [1] = true;
 				}
 			}
@@ -186,10 +186,10 @@ public class GameControler : MonoBehaviour {
 				if (exploy.exploded) {
 					NoCarAdd3++;
 					if (NoCarAdd3 == 3 && Start3 == 36 && End3 == 36) {
-						NoCarAdd3 = 7;
+						NoCarAdd3 = addSevenCar;
 					}
 				}
-				if (NoCarAdd3 == 7) {
+				if (NoCarAdd3 == addSevenCar) {
 					timeUp [2] = true;
 				}
 			}
@@ -204,10 +204,10 @@ public class GameControler : MonoBehaviour {
 				if (exploy.exploded) {
 					NoCarAdd4++;
 					if (NoCarAdd4 == 3 && Start4 == 36 && End4 == 36) {
-						NoCarAdd4 = 7;
+						NoCarAdd4 = addSevenCar;
 					}
 				}
-				if (NoCarAdd4 == 7) {
+				if (NoCarAdd4 == addSevenCar) {
 					timeUp [3] = true;
 				}
 			}
@@ -222,10 +222,10 @@ public class GameControler : MonoBehaviour {
 				if (exploy.exploded) {
 					NoCarAdd5++;
 					if (NoCarAdd5 == 3 && Start5 == 36 && End5 == 36) {
-						NoCarAdd5 = 7;
+						NoCarAdd5 = addSevenCar;
 					}
 				}
-				if (NoCarAdd5 == 7) {
+				if (NoCarAdd5 == addSevenCar) {
 					timeUp [4] = true;
 				}
 			}
