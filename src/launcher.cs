@@ -9,12 +9,12 @@ public class launcher : MonoBehaviour {
 	/// <summary>
 	/// Static, so it is shared by every launcher and reset to false in each Start.
 	/// </summary>
-	public static bool isCOllider;
+	public static bool isOnPad;
 	public static bool isCarCanMoveCheck = true;
 	private Vector2 movement;
 	private float targetAngle;
 	private float speed;
-	private GameObject gameobj;
+	private GameObject padObject;
 	private GameObject redPointerObject;
 	private GameObject truckGameObj;
 	private PhysicsMaterial2D material;
@@ -31,7 +31,7 @@ public class launcher : MonoBehaviour {
 	public float pad2PosBottom;
 
 	private Rigidbody2D truckBody;
-	private bool isfirs = true;
+	private bool isFirst = true;
 	private Vector2 moveTowards;
 	
 
@@ -42,8 +42,8 @@ public class launcher : MonoBehaviour {
 		// Copied once at start; the rotation below reads turnSpeed directly, not this copy.
 		speed = turnSpeed;
 		gameObject.AddComponent<launchSpeed>();
-		isCOllider = false;
-		gameobj = GameObject.FindGameObjectWithTag ("pad");
+		isOnPad = false;
+		padObject = GameObject.FindGameObjectWithTag ("pad");
 
 		material = Resources.Load ("bus_material", typeof(PhysicsMaterial2D)) as PhysicsMaterial2D;
 		// Changes the loaded shared asset, so every body using this material gets friction 1.
@@ -55,7 +55,7 @@ public class launcher : MonoBehaviour {
 		// Mouse path only runs in the Windows editor; devices use the touch path in Update.
 		if (Application.platform == RuntimePlatform.WindowsEditor) {
 
-			if (!isfirs) {
+			if (!isFirst) {
 				// Launch speed is 25 units along targetAngle, e.g. 90 degrees gives (0, 25).
 				rigidbody2D.velocity = new Vector2 (25 * Mathf.Cos (Mathf.Deg2Rad * targetAngle), 25 * Mathf.Sin (Mathf.Deg2Rad * targetAngle));
 
@@ -64,23 +64,23 @@ public class launcher : MonoBehaviour {
 
 				exploy.exploded = true;
 				Destroy (redPointerObject);
-				Destroy (gameobj);
+				Destroy (padObject);
 				// Removing this component is what lets launchSpeed take over steering and play the
 				// fire sound.
 				Destroy (this);
-				isfirs = false;
+				isFirst = false;
 			}
 
 			// Bounds are strict, so a position exactly on a pad edge counts as outside.
 			if ((transform.position.x > padPosLeft && transform.position.x < padPosRight && transform.position.y < padPosTop && transform.position.y > padPosBottom) || (transform.position.x > pad2PosLeft && transform.position.x < pad2PosRight && transform.position.y < pad2PosTop && transform.position.y > pad2PosBottom)) {
-				isCOllider = true;	
+				isOnPad = true;	
 				
 				Debug.Log (" inside the box");
 			}
 
 			// The name lookup stops a second pointer from spawning; the first release on a pad
 			// places it, the next one fires.
-			if (isCOllider && GameObject.Find ("red_pointer(Clone)") == null) {
+			if (isOnPad && GameObject.Find ("red_pointer(Clone)") == null) {
 				Instantiate (Resources.Load ("red_pointer"), transform.position, gameObject.transform.rotation);
 				AudioSource soundSource = gameObject.AddComponent<AudioSource>();				
 				soundSource.clip = Resources.Load<AudioClip>("sound/Place weapon");
@@ -89,15 +89,15 @@ public class launcher : MonoBehaviour {
 				soundSource.playOnAwake = false;
 								
 				redPointerObject = GameObject.Find ("red_pointer(Clone)");
-				isfirs = false;
-			} else if (isCOllider && isfirs) {
+				isFirst = false;
+			} else if (isOnPad && isFirst) {
 				rigidbody2D.velocity = new Vector2 (25 * Mathf.Cos (Mathf.Deg2Rad * targetAngle), 25 * Mathf.Sin (Mathf.Deg2Rad * targetAngle));
 				
 				PolygonCollider2D polyBoxColl = gameObject.GetComponent<PolygonCollider2D> ();
 				polyBoxColl.isTrigger = false;
-				Destroy (gameobj);
+				Destroy (padObject);
 				Destroy (this);
-				isfirs = false;
+				isFirst = false;
 			}
 		}
 	}
@@ -112,7 +112,7 @@ public class launcher : MonoBehaviour {
 				 
 				// Before placement the vehicle follows the finger; after placement finger moves
 				// only change the aim.
-				if (touch.phase == TouchPhase.Moved && isCOllider == false) { 
+				if (touch.phase == TouchPhase.Moved && isOnPad == false) { 
 					Vector3 temp = Camera.main.ScreenToWorldPoint (touch.position);
 					transform.position = new Vector3(temp.x, temp.y, -1); 
 				} else if (touch.phase == TouchPhase.Moved) {
@@ -122,16 +122,16 @@ public class launcher : MonoBehaviour {
 				if (touch.phase == TouchPhase.Ended && touch.phase != TouchPhase.Canceled) { 
 
 					if ((transform.position.x > padPosLeft && transform.position.x < padPosRight && transform.position.y < padPosTop && transform.position.y > padPosBottom) || (transform.position.x > pad2PosLeft && transform.position.x < pad2PosRight && transform.position.y < pad2PosTop && transform.position.y > pad2PosBottom)) {
-						isCOllider = true;	 					
+						isOnPad = true;	 					
 						Debug.Log (" inside the box");
 					
 					} else {
 						// Releasing off both pads clears placement so the vehicle can be dragged
 						// again.
-						isCOllider = false;	
+						isOnPad = false;	
 					}
 
-					if (isCOllider && GameObject.Find ("red_pointer(Clone)") == null) {
+					if (isOnPad && GameObject.Find ("red_pointer(Clone)") == null) {
 						Instantiate (Resources.Load ("red_pointer"), transform.position, gameObject.transform.rotation);
 						redPointerObject = GameObject.Find ("red_pointer(Clone)");
 						AudioSource soundSource = gameObject.AddComponent<AudioSource>();				
@@ -145,7 +145,7 @@ public class launcher : MonoBehaviour {
 						soundSource.Play();
 						soundSource.loop=false;
 						soundSource.playOnAwake = false;
-					} else if (isCOllider) {
+					} else if (isOnPad) {
 					
 						if(GameObject.Find("Touch"))
 						{
@@ -159,7 +159,7 @@ public class launcher : MonoBehaviour {
 						
 						exploy.exploded = true;
 						Destroy (redPointerObject);
-						Destroy (gameobj);
+						Destroy (padObject);
 						Destroy (this);
 
 					}
@@ -169,7 +169,7 @@ public class launcher : MonoBehaviour {
 			}
 			
 		}
-			if (isCOllider) {
+			if (isOnPad) {
 			if (Application.platform == RuntimePlatform.WindowsEditor) {
 				moveTowards = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 			movement = moveTowards - objectPos;
@@ -183,7 +183,7 @@ public class launcher : MonoBehaviour {
 			redPointerObject.transform.rotation = transform.rotation;
 
 		}
-		if (!isCOllider) {
+		if (!isOnPad) {
 			if (Application.platform == RuntimePlatform.WindowsEditor) {
 				//Width of the vehicle		
 				int widthvalue = (int)renderer.bounds.size.x;		
