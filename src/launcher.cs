@@ -185,8 +185,6 @@ public class launcher : MonoBehaviour {
 		}
 		if (!isOnPad) {
 			if (Application.platform == RuntimePlatform.WindowsEditor) {
-				//Width of the vehicle		
-				int widthvalue = (int)renderer.bounds.size.x;		
 				Vector3 pos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 				transform.position = new Vector3(pos.x, pos.y, -1);			
 		}

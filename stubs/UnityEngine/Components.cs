@@ -35,17 +35,7 @@ namespace UnityEngine
 		public float friction = 0.4f;
 	}
 
-	public struct Bounds
-	{
-		public Vector3 size;
-	}
-
-	public class Renderer : Behaviour
-	{
-		public Bounds bounds;
-	}
-
-	public class SpriteRenderer : Renderer
+	public class SpriteRenderer : Behaviour
 	{
 		public Sprite sprite;
 	}

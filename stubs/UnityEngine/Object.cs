@@ -111,7 +111,6 @@ namespace UnityEngine
 		public Rigidbody2D rigidbody2D => GetComponent<Rigidbody2D>();
 		public GUITexture guiTexture => GetComponent<GUITexture>();
 		public GUIText guiText => GetComponent<GUIText>();
-		public Renderer renderer => GetComponent<Renderer>();
 
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 
