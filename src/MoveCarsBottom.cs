@@ -28,9 +28,7 @@ public class MoveCarsBottom : MonoBehaviour {
 			TAGNAME = gameObject.tag; 
 		}
 
-		GameObject j2 = coll.gameObject; 
-		//retrieve their velocities 
-		Rigidbody2D r2 = j2.GetComponent<Rigidbody2D>();
+		Rigidbody2D r2 = coll.gameObject.GetComponent<Rigidbody2D>();
 		
 		// A moving body with mass gets drag so it slows after the hit.
 		if (r2 != null && KineticEnergy(r2)>0f) {
