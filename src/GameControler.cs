@@ -104,10 +104,10 @@ public class GameControler : MonoBehaviour {
 		// Win when the crash count reaches MissionDestroyCar; either way one ad and one dialog.
 		if (Time.time > ResultDialog) {
 			if (exploy.MISSION_CAR_DESTROY_COUNT >= MissionDestroyCar) {
-				buttonScript.x.showInterstitial();
+				buttonScript.interstitial.showInterstitial();
 				Instantiate(Resources.Load("LevelComplete"));
 			} else {
-				buttonScript.x.showInterstitial();
+				buttonScript.interstitial.showInterstitial();
 				Instantiate(Resources.Load("LevelFail"));
 			}
 			// Pushes the timer far ahead so the dialog is not created again.

@@ -21,7 +21,7 @@ public class buttonScript : MonoBehaviour
 	
 	public static bool IsSound = true; 
 	
-	private string btn_typebegen = string.Empty; 
+	private string btn_typeBegan = string.Empty; 
 	
 	/// <summary>
 	/// This is static so the chosen level survives when button prefabs are destroyed and created
@@ -37,16 +37,16 @@ public class buttonScript : MonoBehaviour
 
     private Texture2D temp;
 
-    public static AdmobMIRETRA_Interstitial x;
+    public static AdmobMIRETRA_Interstitial interstitial;
 
     void Start()
     {
         // Home calls showInterstitial on this shared object, so an object with that exact name
         // must exist when any button starts. The last button to start sets it.
-        x = (AdmobMIRETRA_Interstitial)GameObject.Find("AdmobMIRETRAInterstitialObject").GetComponent("AdmobMIRETRA_Interstitial");
+        interstitial = (AdmobMIRETRA_Interstitial)GameObject.Find("AdmobMIRETRAInterstitialObject").GetComponent("AdmobMIRETRA_Interstitial");
 		audioSource = gameObject.AddComponent<AudioSource>();
 		audioSource.clip = Resources.Load("click") as AudioClip;
-		btn_typebegen=string.Empty;
+		btn_typeBegan=string.Empty;
 		// A stored LevelOpen below 2, including the 0 returned for a missing key, is saved as 1,
 		// so level 1 is always open.
 		if (PlayerPrefs.GetInt("LevelOpen") > 1) {
@@ -98,7 +98,7 @@ public class buttonScript : MonoBehaviour
 						// This records that the touch began on this button. The action fires only
 						// if the touch also ends on it, so sliding onto a button from elsewhere
 						// does nothing.
-						btn_typebegen = guiTexture.name;
+						btn_typeBegan = guiTexture.name;
 						
                     }
                 }
@@ -117,7 +117,7 @@ public class buttonScript : MonoBehaviour
                 }
                 else if(each_touch.phase == TouchPhase.Ended)
                 {
-					if(this.guiTexture.HitTest(each_touch.position) && (btn_typebegen == guiTexture.name))
+					if(this.guiTexture.HitTest(each_touch.position) && (btn_typeBegan == guiTexture.name))
                     {
 						btn_type = guiTexture.name;
 						StartCoroutine("action_perform_on_btns");
@@ -128,7 +128,7 @@ public class buttonScript : MonoBehaviour
 				else{
                     // A cancelled touch clears the pending press, so a later release cannot fire
                     // it.
-                    btn_typebegen = string.Empty;
+                    btn_typeBegan = string.Empty;
 					btn_type = string.Empty;
 				}
             }
@@ -138,7 +138,7 @@ public class buttonScript : MonoBehaviour
 			// With no touches, an unlocked button resets its image and pending press every frame.
 			if(LevelComp > LevelNo-1){
             		this.guiTexture.texture = normalBtnImage;
-            		btn_typebegen = string.Empty;
+            		btn_typeBegan = string.Empty;
 					btn_type = string.Empty;
 			}		
         }
@@ -239,7 +239,7 @@ public class buttonScript : MonoBehaviour
 				Remove();
 				Instantiate(Resources.Load("MainMenu"));
 				Time.timeScale = 1.0f;
-                x.showInterstitial();
+                interstitial.showInterstitial();
 			}
 			else if(btn_type == "yesBtn"){
 				Application.Quit();

@@ -4,15 +4,15 @@ using UnityEngine;
 /// Shows nothing itself; a tap on this object's collider hides the banner.
 /// </summary>
 public class clickToHideBanner : MonoBehaviour {
-	private AdmobVNTIS x;
+	private AdmobVNTIS banner;
 
 	// Use this for initialization
 	void Start () {
 		// "AdmobVNTISObject" must exist when the scene starts, or taps find nothing.
-		x = (AdmobVNTIS)GameObject.Find("AdmobVNTISObject").GetComponent("AdmobVNTIS");
+		banner = (AdmobVNTIS)GameObject.Find("AdmobVNTISObject").GetComponent("AdmobVNTIS");
 	}
 	
 	void OnMouseDown(){
-		x.hideBanner();
+		banner.hideBanner();
 	}
 }

@@ -4,15 +4,15 @@ using UnityEngine;
 /// A tap on this object's collider sets the banner margins to 0.3, 0.3.
 /// </summary>
 public class clickToShowMargin : MonoBehaviour {
-	private AdmobVNTIS x;
+	private AdmobVNTIS banner;
 
 	// Use this for initialization
 	void Start () {
 		// "AdmobVNTISObject" must exist when the scene starts, or taps find nothing.
-		x = (AdmobVNTIS)GameObject.Find("AdmobVNTISObject").GetComponent("AdmobVNTIS");
+		banner = (AdmobVNTIS)GameObject.Find("AdmobVNTISObject").GetComponent("AdmobVNTIS");
 	}
 	
 	void OnMouseDown(){
-		x.setMargins(0.3f,0.3f);
+		banner.setMargins(0.3f,0.3f);
 	}
 }

@@ -4,17 +4,17 @@ using UnityEngine;
 /// A tap sets the margins, then aligns the banner to the bottom.
 /// </summary>
 public class clickToShowMarginAndThenAlign : MonoBehaviour {
-	private AdmobVNTIS x;
+	private AdmobVNTIS banner;
 
 	// Use this for initialization
 	void Start () {
 		// "AdmobVNTISObject" must exist when the scene starts, or taps find nothing.
-		x = (AdmobVNTIS)GameObject.Find("AdmobVNTISObject").GetComponent("AdmobVNTIS");
+		banner = (AdmobVNTIS)GameObject.Find("AdmobVNTISObject").GetComponent("AdmobVNTIS");
 	}
 	
 	void OnMouseDown(){
-		x.setMargins(0.1f,0f);
+		banner.setMargins(0.1f,0f);
 		// The count 1 matches the one rule in the array.
-		x.setRules(new AdmobVNTIS.Rules[]{AdmobVNTIS.Rules.ALIGN_PARENT_BOTTOM}, 1);
+		banner.setRules(new AdmobVNTIS.Rules[]{AdmobVNTIS.Rules.ALIGN_PARENT_BOTTOM}, 1);
 	}
 }

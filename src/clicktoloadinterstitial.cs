@@ -5,14 +5,14 @@ using UnityEngine;
 /// </summary>
 public class clicktoloadinterstitial : MonoBehaviour {
 		
-	private AdmobVNTIS_Interstitial x;
+	private AdmobVNTIS_Interstitial interstitial;
 	// Use this for initialization
 	void Start () {
 		// "AdmobVNTISInterstitialObject" must exist when the scene starts, or taps find nothing.
-		x = (AdmobVNTIS_Interstitial)GameObject.Find("AdmobVNTISInterstitialObject").GetComponent("AdmobVNTIS_Interstitial");
+		interstitial = (AdmobVNTIS_Interstitial)GameObject.Find("AdmobVNTISInterstitialObject").GetComponent("AdmobVNTIS_Interstitial");
 	}
 
 	void OnMouseDown(){
-		x.showInterstitialImmediately();
+		interstitial.showInterstitialImmediately();
 	}
 }

@@ -37,7 +37,7 @@ public class LevelTests : Fresh
 		Assert.False(GameObject.Find("LevelComplete(Clone)"));
 		Game.Wait(2f);
 		Assert.True(GameObject.Find("LevelComplete(Clone)"));
-		Assert.Equal(1, buttonScript.x.shown);
+		Assert.Equal(1, buttonScript.interstitial.shown);
 	}
 
 	[Fact]

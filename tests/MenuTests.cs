@@ -187,7 +187,7 @@ public class MenuTests : Fresh
 		Game.Tap("Home");
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal("MainMenu(Clone)", GameObject.FindWithTag("1").name);
-		Assert.Equal(1, buttonScript.x.shown);
+		Assert.Equal(1, buttonScript.interstitial.shown);
 	}
 
 	[Fact]
