@@ -27,12 +27,12 @@ public class MoveCarsTop : MonoBehaviour {
 			TAGNAME = gameObject.tag; 
 		}
 
-		Rigidbody2D r2 = coll.gameObject.GetComponent<Rigidbody2D>();
+		Rigidbody2D otherBody = coll.gameObject.GetComponent<Rigidbody2D>();
 		
 		// A moving body with mass gets drag so it slows after the hit.
-		if (r2 != null && KineticEnergy(r2)>0f) {
+		if (otherBody != null && KineticEnergy(otherBody)>0f) {
 			
-			r2.drag =1f; 
+			otherBody.drag =1f; 
 			
 			TAGNAME = gameObject.tag; 
 		}

@@ -9,7 +9,7 @@ public class animScript : MonoBehaviour {
 	private Animator anim;
 	private SpriteRenderer sp;
 	 
-	private int time1 = 0;
+	private int waitFrames = 0;
 
 	AudioSource sound;
 	
@@ -36,37 +36,37 @@ public class animScript : MonoBehaviour {
 			 
 			sound.Play ();
 		}
-		// time1 counts frames, not seconds, so the 50 and 100 frame waits depend on frame rate.
-		if (sp.sprite.name == "story8-3" && anim.GetInteger("s") == 1&& time1==50) {
+		// waitFrames counts frames, not seconds, so the 50 and 100 frame waits depend on frame rate.
+		if (sp.sprite.name == "story8-3" && anim.GetInteger("s") == 1&& waitFrames==50) {
 			anim.SetInteger("s",2);
 			 
 			sound.clip = Resources.Load<AudioClip>("sound/7) Planning");
 			sound.volume = 0.3f;
 			 
 			sound.Play ();
-			time1=0;
+			waitFrames=0;
 			 
 		}
 		else if(sp.sprite.name == "story8-3" && anim.GetInteger("s") == 1)
 		{
-			time1=time1+1;
+			waitFrames=waitFrames+1;
 		}
-		if (sp.sprite.name == "story11" && anim.GetInteger("s") == 2 && time1==100) {
+		if (sp.sprite.name == "story11" && anim.GetInteger("s") == 2 && waitFrames==100) {
 			anim.SetInteger("s",3);
 			sound.clip = Resources.Load<AudioClip>("sound/8) Vehicle");
 			 
 			sound.Play ();
 			
 			
-			time1=0;
+			waitFrames=0;
 			 
 		}
 		else if(sp.sprite.name == "story11" && anim.GetInteger("s") == 2)
 		{
-			time1=time1+1;
+			waitFrames=waitFrames+1;
 			 
 		}
-		if (sp.sprite.name == "story15" && anim.GetInteger("s") == 3&& time1==100) {
+		if (sp.sprite.name == "story15" && anim.GetInteger("s") == 3&& waitFrames==100) {
 
 			// Destroying this object ends the cutscene and its looping sound.
 			Instantiate(Resources.Load("MainMenu"));
@@ -77,7 +77,7 @@ public class animScript : MonoBehaviour {
 		}
 		else if(sp.sprite.name == "story15" && anim.GetInteger("s") == 3)
 		{
-			time1=time1+1;
+			waitFrames=waitFrames+1;
 			 
 		}
 		

@@ -22,12 +22,12 @@ public class exploy : MonoBehaviour
 	SpriteRenderer SR;
 	public int targetCars;
 	public static int MISSION_CAR_DESTROY_COUNT=0;
-	private string str = string.Empty;
+	private string hitNames = string.Empty;
 	public static bool exploded = false;
 
 	void Start ()
 	{
-		str = string.Empty;
+		hitNames = string.Empty;
 		explosion_radius = gameObject.GetComponent<CircleCollider2D>();
 		SR = GetComponent<SpriteRenderer>();
 	}
@@ -49,9 +49,9 @@ public class exploy : MonoBehaviour
 		// A hit counts when speed*mass*100 exceeds 2000 (mass 1 needs speed above 20), or when the
 		// other object is tagged Player.
 		if ((col.gameObject.rigidbody2D != null && col.gameObject.rigidbody2D.velocity.magnitude * col.gameObject.rigidbody2D.mass*100 > 2000) || col.gameObject.tag == "Player") { 
-			// A non-empty str marks this car as triggered, which turns on the pushes in
+			// A non-empty hitNames marks this car as triggered, which turns on the pushes in
 			// OnTriggerStay2D.
-			str += col.gameObject.name;
+			hitNames += col.gameObject.name;
 			Vector2 p1 = col.gameObject.transform.position; // FIND POSITION OF FIRST OBJECT
 			Vector2 p2 = gameObject.transform.position; // FIND POSITION OF SECOND OBJECT    
 			Vector2 dif = p1 - p2;               // FIND DIFFERENCE BETWEEN FIRST AND SECOND OBJECTS
@@ -94,8 +94,8 @@ public class exploy : MonoBehaviour
 	}
 
 	void OnTriggerStay2D(Collider2D col){
-		if(str != string.Empty){
-				str += col.gameObject.name;
+		if(hitNames != string.Empty){
+				hitNames += col.gameObject.name;
 				Vector2 p1 = col.gameObject.transform.position; // FIND POSITION OF FIRST OBJECT
 				Vector2 p2 = gameObject.transform.position; // FIND POSITION OF SECOND OBJECT    
 				Vector2 dif = p1 - p2;               // FIND DIFFERENCE BETWEEN FIRST AND SECOND OBJECTS
