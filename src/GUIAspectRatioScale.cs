@@ -18,7 +18,7 @@ public class GUIAspectRatioScale : MonoBehaviour
 	private void SetScale ()
 	{
 		myTrans = transform;
-		widthHeightRatio = (float)Screen.width / (float)Screen.height;
+		widthHeightRatio = (float)Screen.width / Screen.height;
 		// With the default 0.1 at 1280x720, the ratio 1.778 gives a Y scale of about 0.178.
 		myTrans.localScale = new Vector3(scaleOnRatio1.x, widthHeightRatio * scaleOnRatio1.y, 1.0f);
 

@@ -10,7 +10,7 @@ public class changeCameraView : MonoBehaviour {
 		// This keeps a 5:3 view. On 1920x1080, scaleheight is 1.067, so the viewport is 0.9375
 		// wide with 0.031 bars on each side.
 		float targetaspect = 1.6666666f;
-        float windowaspect = (float)Screen.width / (float)Screen.height;
+        float windowaspect = (float)Screen.width / Screen.height;
         float scaleheight = windowaspect / targetaspect;
         Camera camera = GetComponent<Camera>();
         if (scaleheight < 1.0f)
