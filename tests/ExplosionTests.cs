@@ -5,7 +5,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Job 10: a car with exploy hit by a fast body explodes; a soft hit only damages it.
+// A car with exploy hit by a fast body explodes; a soft hit only damages it.
 public class ExplosionTests : Fresh
 {
 	[Fact]

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// Jobs 7 to 9: the traffic level, the rotating spawner level and the weapon launch.
+// The traffic level, the rotating spawner level and the weapon launch.
 public class LevelTests : Fresh
 {
 	static int Cars() => Engine.Roots().Count(o => o.name.StartsWith("car"));
@@ -96,7 +96,7 @@ public class LevelTests : Fresh
 	}
 }
 
-// Job 9: the weapon is dragged onto a pad, aimed and fired.
+// The weapon is dragged onto a pad, aimed and fired.
 public class LaunchTests : Fresh
 {
 	readonly PhysicsMaterial2D material = new PhysicsMaterial2D();

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// Jobs 1 to 6: the story, the menus, the level selection, the in-level buttons, the sound setting
+// The story, the menus, the level selection, the in-level buttons, the sound setting
 // and the buttons' touch handling.
 public class MenuTests : Fresh
 {

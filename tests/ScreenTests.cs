@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// Jobs 12 to 15: the result screen, screen fitting and the ad buttons.
+// The result screen, screen fitting and the ad buttons.
 public class ScreenTests : Fresh
 {
 	static (double, double, double, double) Viewport()

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 11: the traffic movers.
+// The traffic movers.
 public class TrafficTests : Fresh
 {
 	static GameObject Mover<T>(string name, float x, float y) where T : Component, new()
