@@ -49,7 +49,6 @@ namespace UnityEngine
 			if (inScene) Engine.objects.Add(this);
 		}
 
-		public GameObject gameObject => this;
 		public Rigidbody2D rigidbody2D => GetComponent<Rigidbody2D>();
 
 		public T AddComponent<T>() where T : Component, new() => Add(new T());
